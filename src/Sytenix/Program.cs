@@ -75,4 +75,13 @@ namespace SolreLor
             ResumeLayout(false);
         }
     }
+
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            Application.Run(new MainForm());
+        }
+    }
 }
