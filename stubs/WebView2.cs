@@ -5,13 +5,9 @@ using System.Windows.Forms;
 
 namespace Microsoft.Web.WebView2.Core
 {
-    public class CoreWebView2EnvironmentOptions
-    {
-    }
-
     public class CoreWebView2Environment
     {
-        public static Task<CoreWebView2Environment> CreateAsync(string? browserExecutableFolder, string? userDataFolder, CoreWebView2EnvironmentOptions? options)
+        public static Task<CoreWebView2Environment> CreateAsync(string? browserExecutableFolder, string? userDataFolder, object? options)
         {
             return Task.FromResult(new CoreWebView2Environment());
         }
